@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DontDestroy_OnLOad : MonoBehaviour {
+
+	void Start () {
+
+		DontDestroyOnLoad (gameObject);
+	}
+}
