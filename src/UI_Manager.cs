@@ -91,7 +91,7 @@ public class UI_Manager : MonoBehaviour {
 			SM.CurrentScore += Reward_Star_1;
 
 			if( PreviousStars <= 1 ) {
-				PlayerPrefs.SetInt("Level_" + LevelNumber + "_Stars" , 2 );
+				PlayerPrefs.SetInt("Level_" + LevelNumber + "_Stars" , 1 );
 				PlayerPrefs.Save();
 			}
 		}else if( count == 2 ) {
