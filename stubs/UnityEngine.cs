@@ -159,7 +159,7 @@ namespace UnityEngine {
 
 		// Straight down only: each enabled, solid collider counts as the level plane at its object's height.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) {
-			var c = Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>())
+			var c = Engine.Components().OfType<Collider>()
 				.Where(k => k.enabled && !k.isTrigger && k.transform.position.y < origin.y)
 				.OrderByDescending(k => k.transform.position.y).FirstOrDefault();
 			hit = new RaycastHit { collider = c, point = c ? new Vector3(origin.x, c.transform.position.y, origin.z) : origin };
