@@ -28,6 +28,7 @@ public class Ad_Interstitial : MonoBehaviour {
 			interstitial_Arcade.OnAdOpening += Interstitial_OnAdOpening_Arcade;
 			interstitial_Arcade.OnAdClosed += Interstitial_OnAdClosed_Arcade;
 			interstitial_Arcade.OnAdLoaded += Interstitial_OnAdLoaded_Arcade;
+			interstitial_Arcade.OnAdFailedToLoad += Interstitial_OnAdFailedToLoad_Arcade;
 
 			interstitial_Arcade.LoadAd(createAdRequest());
 		}
@@ -37,6 +38,14 @@ public class Ad_Interstitial : MonoBehaviour {
 
 	private void Interstitial_OnAdLoaded_Arcade(object sender, System.EventArgs e)
 	{
+	}
+
+	private void Interstitial_OnAdFailedToLoad_Arcade(object sender, AdFailedToLoadEventArgs e)
+	{
+		#if UNITY_ANDROID
+		interstitial_Arcade = null;
+		#else
+		#endif
 	}
 
 	private void Interstitial_OnAdClosed_Arcade(object sender, System.EventArgs e)
@@ -63,6 +72,7 @@ public class Ad_Interstitial : MonoBehaviour {
 			interstitial_Arcade.OnAdOpening -= Interstitial_OnAdOpening_Arcade;
 			interstitial_Arcade.OnAdClosed -= Interstitial_OnAdClosed_Arcade;
 			interstitial_Arcade.OnAdLoaded -= Interstitial_OnAdLoaded_Arcade;
+			interstitial_Arcade.OnAdFailedToLoad -= Interstitial_OnAdFailedToLoad_Arcade;
 		}
 		#else
 		#endif
@@ -89,6 +99,7 @@ public class Ad_Interstitial : MonoBehaviour {
 			}else {
 				// No Ad
 				LM.Black_Screen.SetActive(false);
+				RequestInterstitial_Arcade();
 			}
 		}else {
 			// No Ad

@@ -108,10 +108,12 @@ public class GameManager : MonoBehaviour {
               break;
 
             case ShowResult.Skipped:
+                Camera.main.GetComponent<UI_Manager>().OnCrash();
               break;
 
 
             case ShowResult.Failed:
+                Camera.main.GetComponent<UI_Manager>().OnCrash();
               break;
 
         }

@@ -39,6 +39,7 @@ namespace GoogleMobileAds.Api {
 	public class InterstitialAd {
 		public InterstitialAd(string adUnitId) { }
 		public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed;
+		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 		public void LoadAd(AdRequest request) { }
 		public bool IsLoaded() => false;
 		public void Show() { }

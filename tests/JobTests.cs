@@ -228,6 +228,7 @@ public class JobTests {
 		Do("touch Rock", "GameManager.Show_Ad_For_Checkpoint");
 		Assert.True(Motorcycle_Controller.crash);
 		Assert.False(Live<Timer>().isTimerActive);
+		Assert.True(Shown("Panel_Crash"));
 	}
 
 	[Fact]
