@@ -20,7 +20,7 @@ public class Ad_Rewarded : MonoBehaviour
 	{
 		instance = this;
 
-		Invoke("ReauestRewardedVideoNow_Overall",2);
+		Invoke("RequestRewardedVideoNow_Overall",2);
 	}
 
 	public void RequestRewardBasedVideo_Overall()
@@ -59,7 +59,7 @@ public class Ad_Rewarded : MonoBehaviour
 		if(!FailTry_Overall)
 		{
 			FailTry_Overall = true;
-			Invoke("ReauestRewardedVideoNow_Overall",2);
+			Invoke("RequestRewardedVideoNow_Overall",2);
 		}
 		#else
 		#endif
@@ -85,7 +85,7 @@ public class Ad_Rewarded : MonoBehaviour
 		#if UNITY_ANDROID
 		rewardBasedVideo_Overall = null;
 		isRewardedVideoRequested_Overall = false;
-		Invoke("ReauestRewardedVideoNow_Overall",1);
+		Invoke("RequestRewardedVideoNow_Overall",1);
 		#else
 		#endif
 	}
@@ -105,7 +105,7 @@ public class Ad_Rewarded : MonoBehaviour
 
 		rewardBasedVideo_Overall = null;
 		isRewardedVideoRequested_Overall = false;
-		Invoke("ReauestRewardedVideoNow_Overall",1);
+		Invoke("RequestRewardedVideoNow_Overall",1);
 		#else
 		#endif
 	}
@@ -114,7 +114,7 @@ public class Ad_Rewarded : MonoBehaviour
 		FindObjectOfType<VideoAd_For_ExtraCredits>().GiveReward_ExtraCredits();
 	}
 	
-	void ReauestRewardedVideoNow_Overall()
+	void RequestRewardedVideoNow_Overall()
 	{
 		RequestRewardBasedVideo_Overall();
 	}
