@@ -129,9 +129,7 @@ public class Ad_Rewarded : MonoBehaviour
 				rewardBasedVideo_Overall.Show();
 			}
 		} else {
-			object sender = string.Empty;
-			Reward args = new Reward();
-			AdMobRewarded_OnVideoComplete_Overall(sender,args);
+			AdMobRewarded_OnVideoComplete_Overall(string.Empty, new Reward());
 		}
 	}
 }
